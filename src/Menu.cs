@@ -79,6 +79,7 @@ public class Menu : MonoBehaviour {
         musicon.SetActive(true);
         musicoff.SetActive(false);
         PlayerPrefs.SetInt("sound", 1);
+        PlayerPrefs.SetString("SoundOn", "True");
         PlayerPrefs.Save();
          temp = PlayerPrefs.GetInt("sound");
         GetComponent<AudioSource>().Play();
@@ -88,6 +89,7 @@ public class Menu : MonoBehaviour {
         musicon.SetActive(false);
         musicoff.SetActive(true);  
         PlayerPrefs.SetInt("sound", 0);
+        PlayerPrefs.SetString("SoundOn", "False");
         PlayerPrefs.Save();
         temp = PlayerPrefs.GetInt("sound");
         GetComponent<AudioSource>().Stop();

@@ -49,7 +49,7 @@ public class SimpleGUI:MonoBehaviour
 		mygameplayAd = true;
 		// Height is width*80/240, keeping a 3:1 button; the big variants are 20% larger for hover.
 		smallrestartRect = new Rect(Screen.width * 0.1f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.width * 0.2f * 80f / 240f);
-		bigrestartRect = new Rect(Screen.width * 0.1f - 0.1f, Screen.height * 0.44f, Screen.width * 0.24f, Screen.width * 0.24f * 80f / 240f);
+		bigrestartRect = new Rect(Screen.width * 0.09f, Screen.height * 0.44f, Screen.width * 0.24f, Screen.width * 0.24f * 80f / 240f);
 
 		smallresumeRect = new Rect(Screen.width * 0.7f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.width * 0.2f * 80f / 240f);
 		bigresumeRect = new Rect(Screen.width * 0.69f, Screen.height * 0.44f, Screen.width * 0.24f, Screen.width * 0.24f * 80f / 240f);

@@ -52,7 +52,7 @@ public class controller : MonoBehaviour
 			   
 			
 			
-				if (PlayerPrefs.GetInt ("sound") == 0) { 
+				if (PlayerPrefs.GetString ("SoundOn") == "False") { 
 						AudioListener.volume = 0;
 				} else {
 						 

@@ -51,10 +51,14 @@ public class MenuTests
 		Program.Do("click 880 80");
 		Program.Do("click 880 80");
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+		Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
 		Assert.True(music.isPlaying);
 		Assert.True(Play.Shown("MusicOn"));
 		Program.Do("click 880 80");
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
+		Program.Do("wait 0.02");
+		Assert.Equal(0, AudioListener.volume);
 		Assert.False(music.isPlaying);
 		Assert.True(Play.Shown("MusicOff"));
 		Assert.False(Play.Shown("MusicOn"));

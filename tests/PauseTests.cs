@@ -52,7 +52,7 @@ public class PauseTests
 	public void ControllerResumesAtTheVolumeOfTheSoundPref()
 	{
 		Play.Level(2);
-		PlayerPrefs.SetInt("sound", 0);
+		PlayerPrefs.SetString("SoundOn", "False");
 		Program.Do("key Escape");
 		Assert.True(Play.Shown("PausedPanel"));
 		Assert.Equal(0, Time.timeScale);
@@ -60,7 +60,7 @@ public class PauseTests
 		Assert.False(Play.Shown("PausedPanel"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0, AudioListener.volume);
-		PlayerPrefs.SetInt("sound", 1);
+		PlayerPrefs.SetString("SoundOn", "True");
 		Program.Do("key Escape");
 		Program.Do("key Escape");
 		Assert.Equal(1, AudioListener.volume);
