@@ -199,16 +199,16 @@ public class ButtonController : MonoBehaviour
 
 		Debug.Log("diff: " + (diff - 1) * GetMainGameViewSize().x / 2);
 
-		float addY = 0f;
+		float addX = 0f;
 
 		// Only screens wider than the design get an offset. For 1136x640, diff is about 1.183, so
 		// about 104 pixels are added.
 		if (diff > 1)
 		{
-			addY = (diff - 1) * GetMainGameViewSize().x;
+			addX = (diff - 1) * GetMainGameViewSize().x;
 		}
 		
-		return (value * GetMainGameViewSize().y / designHeight) + (addY / 2);
+		return (value * GetMainGameViewSize().y / designHeight) + (addX / 2);
 	}
 
 	float GetY(float value)
