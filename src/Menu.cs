@@ -7,7 +7,6 @@ public class Menu : MonoBehaviour {
     public bool IsQuit;
     public  GameObject musicon;
     public  GameObject musicoff;
-    private int temp;
     void Start()
     {
         IsQuit = false;
@@ -81,7 +80,6 @@ public class Menu : MonoBehaviour {
         PlayerPrefs.SetInt("sound", 1);
         PlayerPrefs.SetString("SoundOn", "True");
         PlayerPrefs.Save();
-         temp = PlayerPrefs.GetInt("sound");
         GetComponent<AudioSource>().Play();
     }
     void soundoffdia()
@@ -91,7 +89,6 @@ public class Menu : MonoBehaviour {
         PlayerPrefs.SetInt("sound", 0);
         PlayerPrefs.SetString("SoundOn", "False");
         PlayerPrefs.Save();
-        temp = PlayerPrefs.GetInt("sound");
         GetComponent<AudioSource>().Stop();
     }
 }
