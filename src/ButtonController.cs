@@ -99,7 +99,7 @@ public class ButtonController : MonoBehaviour
 	{
 		if (UseHoverImage)
 		{
-			GetComponent<GUITexture>().texture = gameObject.GetComponent<ButtonController>().hoverTexture;
+			GetComponent<GUITexture>().texture = hoverTexture;
 		}
 		else if (UseHoverScale)
 		{
@@ -112,7 +112,7 @@ public class ButtonController : MonoBehaviour
 	{
 		if (UseHoverImage)
 		{
-			GetComponent<GUITexture>().texture = gameObject.GetComponent<ButtonController>().normalTexture;
+			GetComponent<GUITexture>().texture = normalTexture;
 		}
 		else if (UseHoverScale)
 		{
