@@ -240,8 +240,6 @@ namespace UnityEngine
 	{
 		public static string GetString(string key) => Engine.prefs.GetValueOrDefault(key, "");
 
-		public static int GetInt(string key) => int.TryParse(GetString(key), out var value) ? value : 0;
-
 		public static void SetString(string key, string value)
 		{
 			Engine.prefs[key] = value;

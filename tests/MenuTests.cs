@@ -50,12 +50,12 @@ public class MenuTests
 		var music = Play.Find("Menu").GetComponent<AudioSource>();
 		Program.Do("click 880 80");
 		Program.Do("click 880 80");
-		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+		Assert.Equal("1", PlayerPrefs.GetString("sound"));
 		Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
 		Assert.True(music.isPlaying);
 		Assert.True(Play.Shown("MusicOn"));
 		Program.Do("click 880 80");
-		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
+		Assert.Equal("0", PlayerPrefs.GetString("sound"));
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 		Program.Do("wait 0.02");
 		Assert.Equal(0, AudioListener.volume);
